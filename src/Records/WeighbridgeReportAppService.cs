@@ -1,0 +1,43 @@
+using System;
+using System.Threading.Tasks;
+using Zalvotia.Ics.Weighbridge.Records.Dtos;
+using Volo.Abp.Application.Dtos;
+using System.Linq.Dynamic.Core;
+using System.Linq;
+
+namespace Zalvotia.Ics.Weighbridge.Records;
+
+/// <summary>
+/// Builds the net-weight-per-goods report from weighbridge records.
+/// </summary>
+public class WeighbridgeReportAppService : WeighbridgeAppService, IWeighbridgeReportAppService
+{
+    private readonly IWeighbridgeRecordRepository _repository;
+
+    public WeighbridgeReportAppService(IWeighbridgeRecordRepository repository)
+    {
+        _repository = repository;
+    }
+
+    public virtual async Task<ListResultDto<GoodsNameWeightReportDto>> GetGoodsNameWeightAsync(
+        GoodsNameWeightRequestDto input)
+    {
+        // Start bound is inclusive and end bound exclusive, so adjacent ranges never count a
+        // record twice; a null bound leaves that side open. Net weight is Weight1 minus Weight2,
+        // e.g. 30000 and 12000 give 18000.
+        var queryable = (await _repository.GetQueryableAsync())
+            .WhereIf(input.StartTime.HasValue, R => R.RecordTime1 >= input.StartTime)
+            .WhereIf(input.EndTime.HasValue, R => R.RecordTime1 < input.EndTime)
+            .GroupBy(R => R.GoodsName)
+            .Select(G => new GoodsNameWeightReportDto
+            {
+                GoodsName = G.Key,
+                Weight = G.Sum(R => R.Weight1 - R.Weight2)
+            })
+            .OrderBy(input.Sorting);
+
+        return new ListResultDto<GoodsNameWeightReportDto>(
+            await _repository.AsyncExecuter.ToListAsync(queryable)
+        );
+    }
+}
