@@ -1,0 +1,8 @@
+using Volo.Abp.Domain.Entities;
+
+namespace Zalvotia.Ics.Weighbridge.Clients;
+
+public class WeighbridgeGoods : Entity<Guid>
+{
+    public string Name { get; set; }
+}

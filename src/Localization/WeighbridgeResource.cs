@@ -1,0 +1,3 @@
+namespace Zalvotia.Ics.Weighbridge.Localization;
+
+public class WeighbridgeResource;

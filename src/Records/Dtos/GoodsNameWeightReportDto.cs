@@ -1,0 +1,7 @@
+namespace Zalvotia.Ics.Weighbridge.Records.Dtos;
+
+public class GoodsNameWeightReportDto
+{
+    public string GoodsName { get; set; }
+    public double Weight { get; set; }
+}
