@@ -82,7 +82,7 @@ public class WeighbridgeRecordAppService :
     {
         var dt = DateTime.Today;
         var year = new DateTime(dt.Year, 1, 1);
-        var quarter = new DateTime(dt.Year, Convert.ToInt32((dt.Month - 1) / 3) * 3 + 1, 1);
+        var quarter = new DateTime(dt.Year, (dt.Month - 1) / 3 * 3 + 1, 1);
         var month = new DateTime(dt.Year, dt.Month, 1);
 
         var query = (await _repository.GetQueryableAsync())
