@@ -26,13 +26,13 @@ public class WeighbridgeReportAppService : WeighbridgeAppService, IWeighbridgeRe
         // record twice; a null bound leaves that side open. Net weight is Weight1 minus Weight2,
         // e.g. 30000 and 12000 give 18000.
         var queryable = (await _repository.GetQueryableAsync())
-            .WhereIf(input.StartTime.HasValue, R => R.RecordTime1 >= input.StartTime)
-            .WhereIf(input.EndTime.HasValue, R => R.RecordTime1 < input.EndTime)
-            .GroupBy(R => R.GoodsName)
-            .Select(G => new GoodsNameWeightReportDto
+            .WhereIf(input.StartTime.HasValue, x => x.RecordTime1 >= input.StartTime)
+            .WhereIf(input.EndTime.HasValue, x => x.RecordTime1 < input.EndTime)
+            .GroupBy(x => x.GoodsName)
+            .Select(g => new GoodsNameWeightReportDto
             {
-                GoodsName = G.Key,
-                Weight = G.Sum(R => R.Weight1 - R.Weight2)
+                GoodsName = g.Key,
+                Weight = g.Sum(x => x.Weight1 - x.Weight2)
             })
             .OrderBy(input.Sorting);
 
